@@ -19,7 +19,7 @@ namespace Microsoft.SqlServer.Management.Smo
             while (client.Client.Poll(1000000, SelectMode.SelectRead))
             {
                 client.Client.Receive(reply);
-                // 0x05, length, then ServerName;S;InstanceName;I;...;; each
+                // 0x05, a two-byte length, then ServerName;S;InstanceName;I;...;; each
                 string text = Encoding.ASCII.GetString(reply, 3, reply[1] | reply[2] << 8);
                 foreach (string instance in text.Split(new string[] { ";;" }, StringSplitOptions.RemoveEmptyEntries))
                 {
